@@ -1,0 +1,104 @@
+using System;
+using System.Collections;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Button that clears every die tagged "Finish" and drops Cnt new ones, on a touch that begins over
+/// its GUITexture or on a mouse click.
+/// </summary>
+[Serializable]
+public class InitDices : MonoBehaviour
+{
+    public int Cnt;
+    public GameObject Dice;
+
+    public virtual void Update()
+    {
+        Touch[] touches = Input.touches;
+        int index = 0;
+        while (index < touches.Length)
+        {
+            Touch touch = touches[index];
+            if (((touch.phase == TouchPhase.Began) && ((GUIElement) ((Component) this).guiTexture).HitTest((Vector3) touch.position)))
+            {
+                // Shaking is turned off around the reset, but InstantD only spawns its first die
+                // before yielding, so shaking is re-enabled while later dice are still being
+                // spawned.
+                GameObject.Find("Main Camera").SendMessage("ToggleShakeAllow", false, SendMessageOptions.DontRequireReceiver);
+                this.DestroyD();
+                StartCoroutine(this.InstantD());
+                GameObject.Find("Main Camera").SendMessage("ToggleShakeAllow", true, SendMessageOptions.DontRequireReceiver);
+            }
+            ++index;
+        }
+    }
+
+    /// <summary>
+    /// Hover widens the button to 60 pixels; OnMouseExit restores 50. The width is set twice with
+    /// the same value, so one write would do the same.
+    /// </summary>
+    public virtual void OnMouseEnter()
+    {
+        Rect innerClass = ((Component) this).guiTexture.pixelInset;
+        float num = (float) 60;
+        innerClass.width = num;
+        Rect rect3 = ((Component) this).guiTexture.pixelInset = innerClass;
+        Rect rect4 = ((Component) this).guiTexture.pixelInset;
+        float num2 = (float) 60;
+        rect4.width = num2;
+        Rect rect5 = ((Component) this).guiTexture.pixelInset = rect4;
+    }
+
+    public virtual void OnMouseExit()
+    {
+        Rect innerClass = ((Component) this).guiTexture.pixelInset;
+        float num = (float) 50;
+        innerClass.width = num;
+        Rect rect3 = ((Component) this).guiTexture.pixelInset = innerClass;
+        Rect rect4 = ((Component) this).guiTexture.pixelInset;
+        float num2 = (float) 50;
+        rect4.width = num2;
+        Rect rect5 = ((Component) this).guiTexture.pixelInset = rect4;
+    }
+
+    public virtual void OnMouseDown()
+    {
+        this.DestroyD();
+        StartCoroutine(this.InstantD());
+    }
+
+    /// <summary>
+    /// Spawns Cnt dice 0.1 s apart at one fixed point; staggering keeps them from overlapping at
+    /// spawn. Cnt of zero or less spawns none.
+    /// </summary>
+    public virtual IEnumerator InstantD()
+    {
+        int c = 1;
+        Vector3 pos = new Vector3((float) 15, 56.30719f, (float) -14);
+        while (c <= Cnt)
+        {
+            Instantiate(Dice, pos, ((Component) this).transform.rotation);
+            yield return new WaitForSeconds(0.1f);
+            c++;
+        }
+    }
+
+    public virtual void DestroyD()
+    {
+        // Only objects tagged "Finish" are removed, so the Dice prefab must carry that tag to be
+        // cleared.
+        GameObject[] gameObjectsWithTag = GameObject.FindGameObjectsWithTag("Finish");
+        int index = 0;
+        while (index < gameObjectsWithTag.Length)
+        {
+            GameObject gameObject = gameObjectsWithTag[index];
+            Destroy(gameObject);
+            ++index;
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,67 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Sits on the main camera, which receives ToggleShakeAllow from the reset button.
+/// </summary>
+[Serializable]
+public class Shake : MonoBehaviour
+{
+    public float power1;
+    public AudioClip myClip;
+    public bool ShakeAllow;
+
+    public Shake()
+    {
+        power1 = 100f;
+        ShakeAllow = true;
+    }
+
+    public virtual void Update()
+    {
+        // The tilt vector is computed and scaled but never used below.
+        Vector3 vector77 = Vector3.zero;
+        vector77.x = -Input.acceleration.y;
+        vector77.z = Input.acceleration.x;
+        if (!(vector77.sqrMagnitude <= (float) 1))
+        {
+            vector77.Normalize();
+        }
+        vector77 = (vector77 * Time.deltaTime);
+        // Acceleration magnitude is in g; at rest it is about 1, so only a jolt above 2 g counts
+        // as a shake.
+        float speed = Input.acceleration.magnitude;
+        if (!(speed <= 2) && ShakeAllow)
+        {
+            GameObject[] gameObjectsWithTag = GameObject.FindGameObjectsWithTag("Respawn");
+            Handheld.Vibrate();
+            ((Component) this).audio.PlayOneShot(myClip);
+            int index = 0;
+            GameObject[] gameObjectArray = gameObjectsWithTag;
+            while (index < gameObjectArray.Length)
+            {
+                GameObject gameObject = gameObjectArray[index];
+                // Rechecked per die so that a ToggleShakeAllow arriving mid-loop is honored.
+                if (ShakeAllow)
+                {
+                    // With power1 100 and speed 3, each die gets 600 units of force up and along z
+                    // each frame the shake lasts.
+                    gameObject.rigidbody.AddForce(new Vector3((float) 0, ((Mathf.Abs((float) 2) * speed) * power1), ((Mathf.Abs((float) 2) * speed) * power1)));
+                    gameObject.rigidbody.AddTorque(new Vector3((float) 5500, (float) 100, (float) 5500));
+                }
+                ++index;
+            }
+        }
+    }
+
+    public virtual void ToggleShakeAllow(bool valueX)
+    {
+        ShakeAllow = valueX;
+    }
+
+    public virtual void Main()
+    {
+    }
+}
