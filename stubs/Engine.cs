@@ -62,7 +62,7 @@ namespace UnityEngine
             foreach (MonoBehaviour behaviour in Behaviours())
                 behaviour.Call("Update", null);
             foreach (var wait in waiting.ToArray())
-                if (wait.due <= time && waiting.Remove(wait) && scene.Contains(wait.behaviour.gameObject))
+                if (wait.due <= time && waiting.Remove(wait))
                     Resume(wait.behaviour, wait.routine);
         }
 
