@@ -22,13 +22,12 @@ public class InitDices : MonoBehaviour
             Touch touch = touches[index];
             if (((touch.phase == TouchPhase.Began) && ((GUIElement) ((Component) this).guiTexture).HitTest((Vector3) touch.position)))
             {
-                // Shaking is turned off around the reset, but InstantD only spawns its first die
-                // before yielding, so shaking is re-enabled while later dice are still being
+                // Shaking is turned off for the reset; InstantD turns it back on once every die is
                 // spawned.
                 GameObject.Find("Main Camera").SendMessage("ToggleShakeAllow", false, SendMessageOptions.DontRequireReceiver);
+                StopAllCoroutines();
                 this.DestroyD();
                 StartCoroutine(this.InstantD());
-                GameObject.Find("Main Camera").SendMessage("ToggleShakeAllow", true, SendMessageOptions.DontRequireReceiver);
             }
             ++index;
         }
@@ -64,13 +63,14 @@ public class InitDices : MonoBehaviour
 
     public virtual void OnMouseDown()
     {
+        StopAllCoroutines();
         this.DestroyD();
         StartCoroutine(this.InstantD());
     }
 
     /// <summary>
     /// Spawns Cnt dice 0.1 s apart at one fixed point; staggering keeps them from overlapping at
-    /// spawn. Cnt of zero or less spawns none.
+    /// spawn. Cnt of zero or less spawns none. A new press stops the drop still running.
     /// </summary>
     public virtual IEnumerator InstantD()
     {
@@ -82,6 +82,7 @@ public class InitDices : MonoBehaviour
             yield return new WaitForSeconds(0.1f);
             c++;
         }
+        GameObject.Find("Main Camera").SendMessage("ToggleShakeAllow", true, SendMessageOptions.DontRequireReceiver);
     }
 
     public virtual void DestroyD()

@@ -18,7 +18,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> scene = new List<GameObject>();
         static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
         static readonly HashSet<GameObject> hovered = new HashSet<GameObject>();
-        static readonly List<(MonoBehaviour behaviour, IEnumerator routine, float due)> waiting = new();
+        internal static readonly List<(MonoBehaviour behaviour, IEnumerator routine, float due)> waiting = new();
         static float time;
 
         /// <summary>Empties the scene and sets time and input back to their start.</summary>

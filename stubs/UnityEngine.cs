@@ -134,6 +134,7 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         public void StartCoroutine(IEnumerator routine) => Engine.Resume(this, routine);
+        public void StopAllCoroutines() => Engine.waiting.RemoveAll(wait => wait.behaviour == this);
 
         internal object Call(string methodName, object[] args) => GetType().GetMethod(methodName)?.Invoke(this, args);
     }

@@ -52,7 +52,7 @@ public class GameTests
     [Fact]
     public void ShakePushesTheDice()
     {
-        Run("touch 160 30", "accel 0 0 -3");
+        Run("touch 160 30", "wait 0.2", "accel 0 0 -3");
         Assert.Equal(new Vector3(0, 600, 600), Body.force);
         Assert.Equal(new Vector3(5500, 100, 5500), Body.torque);
         Assert.Contains("Vibrate", output.ToString());
