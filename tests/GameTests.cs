@@ -106,7 +106,7 @@ public class GameTests
     [Fact]
     public void NoPushAtOrBelowTwoGNorWhileShakeIsOff()
     {
-        Run("touch 160 30", "accel 0 0 -2");
+        Run("touch 160 30", "wait 0.2", "accel 0 0 -2");
         GameObject.Find("Main Camera").SendMessage("ToggleShakeAllow", false, SendMessageOptions.DontRequireReceiver);
         Run("accel 0 0 -3");
         Assert.Equal(Vector3.zero, Body.force);
