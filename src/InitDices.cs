@@ -20,7 +20,7 @@ public class InitDices : MonoBehaviour
         while (index < touches.Length)
         {
             Touch touch = touches[index];
-            if (((touch.phase == TouchPhase.Began) && ((GUIElement) ((Component) this).guiTexture).HitTest((Vector3) touch.position)))
+            if (touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position))
             {
                 // Shaking is turned off for the reset; InstantD turns it back on once every die is
                 // spawned.
@@ -39,26 +39,26 @@ public class InitDices : MonoBehaviour
     /// </summary>
     public virtual void OnMouseEnter()
     {
-        Rect innerClass = ((Component) this).guiTexture.pixelInset;
+        Rect innerClass = guiTexture.pixelInset;
         float num = (float) 60;
         innerClass.width = num;
-        Rect rect3 = ((Component) this).guiTexture.pixelInset = innerClass;
-        Rect rect4 = ((Component) this).guiTexture.pixelInset;
+        Rect rect3 = guiTexture.pixelInset = innerClass;
+        Rect rect4 = guiTexture.pixelInset;
         float num2 = (float) 60;
         rect4.width = num2;
-        Rect rect5 = ((Component) this).guiTexture.pixelInset = rect4;
+        Rect rect5 = guiTexture.pixelInset = rect4;
     }
 
     public virtual void OnMouseExit()
     {
-        Rect innerClass = ((Component) this).guiTexture.pixelInset;
+        Rect innerClass = guiTexture.pixelInset;
         float num = (float) 50;
         innerClass.width = num;
-        Rect rect3 = ((Component) this).guiTexture.pixelInset = innerClass;
-        Rect rect4 = ((Component) this).guiTexture.pixelInset;
+        Rect rect3 = guiTexture.pixelInset = innerClass;
+        Rect rect4 = guiTexture.pixelInset;
         float num2 = (float) 50;
         rect4.width = num2;
-        Rect rect5 = ((Component) this).guiTexture.pixelInset = rect4;
+        Rect rect5 = guiTexture.pixelInset = rect4;
     }
 
     public virtual void OnMouseDown()
@@ -75,10 +75,10 @@ public class InitDices : MonoBehaviour
     public virtual IEnumerator InstantD()
     {
         int c = 1;
-        Vector3 pos = new Vector3((float) 15, 56.30719f, (float) -14);
+        Vector3 pos = new Vector3(15, 56.30719f, -14);
         while (c <= Cnt)
         {
-            Instantiate(Dice, pos, ((Component) this).transform.rotation);
+            Instantiate(Dice, pos, transform.rotation);
             yield return new WaitForSeconds(0.1f);
             c++;
         }

@@ -25,7 +25,7 @@ public class OpenUrlSt : MonoBehaviour
             Touch touch = touches[index];
             // Every touch that begins over the button opens the URL, so two fingers landing in one
             // frame open it twice.
-            if (((touch.phase == TouchPhase.Began) && ((GUIElement) ((Component) this).guiTexture).HitTest((Vector3) touch.position)))
+            if (touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position))
             {
                 Application.OpenURL(StrX);
             }

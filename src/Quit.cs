@@ -16,7 +16,7 @@ public class Quit : MonoBehaviour
         while (index < touches.Length)
         {
             Touch touch = touches[index];
-            if (((touch.phase == TouchPhase.Began) && ((GUIElement) ((Component) this).guiText).HitTest((Vector3) touch.position)))
+            if (touch.phase == TouchPhase.Began && guiText.HitTest(touch.position))
             {
                 // Each new touch or click starts another FQuit coroutine; repeated taps just quit
                 // again after their own delay.
@@ -36,7 +36,7 @@ public class Quit : MonoBehaviour
     /// </summary>
     public virtual IEnumerator FQuit()
     {
-        ((Component) this).guiText.text = "B y e !";
+        guiText.text = "B y e !";
         yield return new WaitForSeconds((float) 1);
         Application.Quit();
     }

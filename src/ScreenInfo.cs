@@ -108,7 +108,7 @@ public class ScreenInfo : MonoBehaviour
         // After 25 s the object's own GUIText is cleared, so the object needs both a GUIText and a
         // coroutine-running lifetime.
         yield return new WaitForSeconds((float) 25);
-        ((Component) this).guiText.text = string.Empty;
+        guiText.text = string.Empty;
     }
 
     /// <summary>
@@ -118,15 +118,15 @@ public class ScreenInfo : MonoBehaviour
     public virtual void ResetPos(GameObject OgameX)
     {
         int num = 0;
-        Vector3 innerClass = ((Component) OgameX.guiTexture).transform.position;
+        Vector3 innerClass = OgameX.guiTexture.transform.position;
         float num2 = (float) num;
         innerClass.x = num2;
-        Vector3 vector3 = ((Component) OgameX.guiTexture).transform.position = innerClass;
+        Vector3 vector3 = OgameX.guiTexture.transform.position = innerClass;
         int num3 = 0;
-        Vector3 vector4 = ((Component) OgameX.guiTexture).transform.position;
+        Vector3 vector4 = OgameX.guiTexture.transform.position;
         float num4 = (float) num3;
         vector4.y = num4;
-        Vector3 vector5 = ((Component) OgameX.guiTexture).transform.position = vector4;
+        Vector3 vector5 = OgameX.guiTexture.transform.position = vector4;
     }
 
     public virtual void Main()

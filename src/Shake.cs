@@ -25,11 +25,11 @@ public class Shake : MonoBehaviour
         Vector3 vector77 = Vector3.zero;
         vector77.x = -Input.acceleration.y;
         vector77.z = Input.acceleration.x;
-        if (!(vector77.sqrMagnitude <= (float) 1))
+        if (!(vector77.sqrMagnitude <= 1))
         {
             vector77.Normalize();
         }
-        vector77 = (vector77 * Time.deltaTime);
+        vector77 = vector77 * Time.deltaTime;
         // Acceleration magnitude is in g; at rest it is about 1, so only a jolt above 2 g counts
         // as a shake.
         float speed = Input.acceleration.magnitude;
@@ -37,7 +37,7 @@ public class Shake : MonoBehaviour
         {
             GameObject[] gameObjectsWithTag = GameObject.FindGameObjectsWithTag("Respawn");
             Handheld.Vibrate();
-            ((Component) this).audio.PlayOneShot(myClip);
+            audio.PlayOneShot(myClip);
             int index = 0;
             GameObject[] gameObjectArray = gameObjectsWithTag;
             while (index < gameObjectArray.Length)
@@ -48,8 +48,8 @@ public class Shake : MonoBehaviour
                 {
                     // With power1 100 and speed 3, each die gets 600 units of force up and along z
                     // each frame the shake lasts.
-                    gameObject.rigidbody.AddForce(new Vector3((float) 0, ((Mathf.Abs((float) 2) * speed) * power1), ((Mathf.Abs((float) 2) * speed) * power1)));
-                    gameObject.rigidbody.AddTorque(new Vector3((float) 5500, (float) 100, (float) 5500));
+                    gameObject.rigidbody.AddForce(new Vector3(0, Mathf.Abs(2) * speed * power1, Mathf.Abs(2) * speed * power1));
+                    gameObject.rigidbody.AddTorque(new Vector3(5500, 100, 5500));
                 }
                 ++index;
             }

@@ -29,14 +29,14 @@ public class test : MonoBehaviour
         float speed = 2;
         GameObject[] gameObjectsWithTag = GameObject.FindGameObjectsWithTag("Respawn");
         Handheld.Vibrate();
-        ((Component) this).audio.PlayOneShot(myClip);
+        audio.PlayOneShot(myClip);
         int index = 0;
         GameObject[] gameObjectArray = gameObjectsWithTag;
         while (index < gameObjectArray.Length)
         {
             GameObject gameObject = gameObjectArray[index];
-            gameObject.rigidbody.AddForce(new Vector3((float) 0, ((Mathf.Abs((float) 2) * speed) * power1), ((Mathf.Abs((float) 2) * speed) * power1)));
-            gameObject.rigidbody.AddTorque(new Vector3((float) 5500, (float) 100, (float) 5500));
+            gameObject.rigidbody.AddForce(new Vector3(0, Mathf.Abs(2) * speed * power1, Mathf.Abs(2) * speed * power1));
+            gameObject.rigidbody.AddTorque(new Vector3(5500, 100, 5500));
             ++index;
         }
     }
