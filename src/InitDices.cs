@@ -39,10 +39,10 @@ public class InitDices : MonoBehaviour
     /// </summary>
     public virtual void OnMouseEnter()
     {
-        Rect innerClass = guiTexture.pixelInset;
+        Rect inset = guiTexture.pixelInset;
         float num = (float) 60;
-        innerClass.width = num;
-        Rect rect3 = guiTexture.pixelInset = innerClass;
+        inset.width = num;
+        Rect rect3 = guiTexture.pixelInset = inset;
         Rect rect4 = guiTexture.pixelInset;
         float num2 = (float) 60;
         rect4.width = num2;
@@ -51,10 +51,10 @@ public class InitDices : MonoBehaviour
 
     public virtual void OnMouseExit()
     {
-        Rect innerClass = guiTexture.pixelInset;
+        Rect inset = guiTexture.pixelInset;
         float num = (float) 50;
-        innerClass.width = num;
-        Rect rect3 = guiTexture.pixelInset = innerClass;
+        inset.width = num;
+        Rect rect3 = guiTexture.pixelInset = inset;
         Rect rect4 = guiTexture.pixelInset;
         float num2 = (float) 50;
         rect4.width = num2;

@@ -20,10 +20,10 @@ public class ScreenInfo : MonoBehaviour
         // Three dice buttons sit in a row 10 px above the bottom, starting 90 px left of center
         // and 70 px apart; on a 480 px wide screen x is 150, 220 and 290.
         int num = Screen.width / 2 - 90;
-        Rect innerClass = oGame.guiTexture.pixelInset;
+        Rect inset = oGame.guiTexture.pixelInset;
         float num2 = (float) num;
-        innerClass.x = num2;
-        Rect rect3 = oGame.guiTexture.pixelInset = innerClass;
+        inset.x = num2;
+        Rect rect3 = oGame.guiTexture.pixelInset = inset;
         int num3 = 10;
         Rect rect4 = oGame.guiTexture.pixelInset;
         float num4 = (float) num3;
@@ -118,10 +118,10 @@ public class ScreenInfo : MonoBehaviour
     public virtual void ResetPos(GameObject OgameX)
     {
         int num = 0;
-        Vector3 innerClass = OgameX.guiTexture.transform.position;
+        Vector3 position = OgameX.guiTexture.transform.position;
         float num2 = (float) num;
-        innerClass.x = num2;
-        Vector3 vector3 = OgameX.guiTexture.transform.position = innerClass;
+        position.x = num2;
+        Vector3 vector3 = OgameX.guiTexture.transform.position = position;
         int num3 = 0;
         Vector3 vector4 = OgameX.guiTexture.transform.position;
         float num4 = (float) num3;

@@ -22,14 +22,14 @@ public class Shake : MonoBehaviour
     public virtual void Update()
     {
         // The tilt vector is computed and scaled but never used below.
-        Vector3 vector77 = Vector3.zero;
-        vector77.x = -Input.acceleration.y;
-        vector77.z = Input.acceleration.x;
-        if (!(vector77.sqrMagnitude <= 1))
+        Vector3 tilt = Vector3.zero;
+        tilt.x = -Input.acceleration.y;
+        tilt.z = Input.acceleration.x;
+        if (!(tilt.sqrMagnitude <= 1))
         {
-            vector77.Normalize();
+            tilt.Normalize();
         }
-        vector77 = vector77 * Time.deltaTime;
+        tilt = tilt * Time.deltaTime;
         // Acceleration magnitude is in g; at rest it is about 1, so only a jolt above 2 g counts
         // as a shake.
         float speed = Input.acceleration.magnitude;
